@@ -54,9 +54,11 @@ public class CrashPopUP : MonoBehaviour
 	}
 
 	public void IncentivizedHeyApp(){
+		IntegrationManager.Instance.ShowRewardedVideo(RestartGame);
 	}
 
 	public void showUnityAdRewarded(){
+		IntegrationManager.Instance.ShowRewardedVideo(RestartGame);
 	}
 
 	enum AdsType

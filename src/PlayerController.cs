@@ -314,7 +314,7 @@ public class PlayerController : MonoBehaviour {
         {
             ui_manager.TaskTimerShow();
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            Invoke("DelayResetCam",3f);
+            Invoke("delayyy",3f);
             target = null;
             Destroy(coll.gameObject,0.2f);
         }
@@ -338,7 +338,7 @@ public class PlayerController : MonoBehaviour {
             }
             // Drop-off timeline: fade and walk at 1.5 s, customer shown at 2.5 s, fade out at 3.5
             // s, level-complete pop-up at 6 s.
-            Invoke("SoundRemoveDelay",6);
+            Invoke("SoundDelay",6);
             Invoke("DDelay", 1.5f);
             Invoke("DDelay2", 2.5f);
             gameObject.GetComponent<Rigidbody>().isKinematic = true;

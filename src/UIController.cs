@@ -1,6 +1,9 @@
 using UnityEngine;
 
-public class Uicontroller : MonoBehaviour {
+public class UIController : MonoBehaviour {
+
+    public static int SelectedLevel = 1;
+    public static int LevelStar;
 
     // Use this for initialization
     void Start () {
