@@ -84,7 +84,9 @@ public class GameTests
     {
         Play ("MainMenu", "click VehicleSelection SelectVehicle 2", "click VehicleSelection SelectColor 1");
         PlayerPrefs.SetInt ("Gold", 200);
-        Run ("click VehicleSelection BuyColor", "click PurchasingPopUp NoBtnClicked");
+        Run ("click VehicleSelection BuyColor");
+        Assert.Equal ("Confirmation", Get<Text> ("Title").text);
+        Run ("click PurchasingPopUp NoBtnClicked");
         Assert.False (Find ("PurchasingPopUp").activeSelf);
         Assert.Equal (0, PlayerPrefs.GetInt ("Color2_1"));
         Run ("click VehicleSelection BuyColor", "click PurchasingPopUp YesBtnClicked");
