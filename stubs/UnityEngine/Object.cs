@@ -2,7 +2,6 @@
 // members that the game's scripts call.
 using System;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
