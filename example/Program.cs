@@ -30,7 +30,7 @@ public static class Program
                 case "click": Find (w[1], true).SendMessage (w[2], w.Length < 4 ? null : int.TryParse (w[3], out int n) ? n : w[3]); break;
                 case "enter":
                     touching.Add ((Find (w[1]), Find (w[2]).GetComponent<Collider> ()));
-                    Runtime.Message (Find (w[1]), "OnTriggerEnter", Find (w[2]).GetComponent<Collider> ());
+                    Runtime.Message (touching[^1].obj, "OnTriggerEnter", touching[^1].other);
                     break;
                 case "exit":
                     touching.RemoveAll (t => t.obj == Find (w[1]) && t.other.gameObject == Find (w[2]));
