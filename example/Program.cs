@@ -33,8 +33,9 @@ public static class Program
                     Runtime.Message (touching[^1].obj, "OnTriggerEnter", touching[^1].other);
                     break;
                 case "exit":
-                    touching.RemoveAll (t => t.obj == Find (w[1]) && t.other.gameObject == Find (w[2]));
-                    Runtime.Message (Find (w[1]), "OnTriggerExit", Find (w[2]).GetComponent<Collider> ());
+                    GameObject obj = Find (w[1]), other = Find (w[2]);
+                    touching.RemoveAll (t => t.obj == obj && t.other.gameObject == other);
+                    Runtime.Message (obj, "OnTriggerExit", other.GetComponent<Collider> ());
                     break;
                 case "hit": Runtime.Message (Find (w[1]), "OnCollisionEnter", new Collision { gameObject = Find (w[2]) }); break;
                 case "move": Find (w[1]).transform.position = new Vector3 (float.Parse (w[2]), float.Parse (w[3]), float.Parse (w[4])); break;
