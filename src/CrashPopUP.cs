@@ -18,7 +18,7 @@ public class CrashPopUP : MonoBehaviour
 
 		if (video_Via == AdsType.heyzap)
 			IncentivizedHeyApp ();
-		else if (video_Via == AdsType.heyzap)
+		else if (video_Via == AdsType.unityAds)
 						showUnityAdRewarded ();
 				else
 			MsgChange ("Video Not Available");

@@ -413,7 +413,8 @@ public class PlayerController : MonoBehaviour {
         if (coll.gameObject.name.Equals("YellowRing_Paint"))
         {
             progressbarparent.SetActive(true);
-            isprogressbarstart = true;
+            if (progressbarchild.fillAmount < 1)
+                isprogressbarstart = true;
 
             // Exact comparison; Image clamps fillAmount to 1, so this matches once the bar is
             // full.

@@ -112,13 +112,13 @@ public class SmoothFollow : MonoBehaviour
 
 	public void PointrLeft_up()
 	{	
-		Bike.GetComponent<Animation> ().CrossFade ("CTLeft", 1f);
+		Bike.GetComponent<Animation> ().CrossFade ("LTCenter", 1f);
 		PlayerPrefs.SetFloat ("steer", 0f);
 	}
 
 	public void PointrLeft_Down()
 	{		
-		Bike.GetComponent<Animation> ().CrossFade ("LTCenter", 1f);
+		Bike.GetComponent<Animation> ().CrossFade ("CTLeft", 1f);
 		PlayerPrefs.SetFloat ("steer", -0.4f);
 	}
 

@@ -2,6 +2,7 @@ using UnityEngine;
 public class TrafficController : MonoBehaviour {
     public hoMove ho_move;
     SoundController soundController;
+    int inside;
 
 	// Use this for initialization
 	void Start () {
@@ -21,8 +22,10 @@ public class TrafficController : MonoBehaviour {
             }
 
             // Pauses the path movement while a player or another traffic vehicle is inside the
-            // trigger.
+            // trigger, and drops a resume still pending from an earlier exit.
+            inside++;
             ho_move.Pause();
+            CancelInvoke("Delay");
         }
         print(" Traffic enter Collider with ....");
     }
@@ -31,9 +34,9 @@ public class TrafficController : MonoBehaviour {
     {
         if (coll.gameObject.tag.Equals("Player") || coll.gameObject.tag.Equals("TrafficVehicle")) {
             print(" Traffic exit collision with Player");
-            // Resumes 2 s after the exit; a fresh enter in that time pauses again, but the pending
-            // resume still fires.
-            Invoke("Delay", 2f);
+            // Resumes 2 s after the last one inside has left.
+            if (--inside == 0)
+                Invoke("Delay", 2f);
         }
     }
 

@@ -209,6 +209,12 @@ public class GameTests
         Assert.Equal (stopped.x, Find ("TrafficPath").transform.position.x);
         Run ("frames 10");
         Assert.True (Find ("TrafficPath").transform.position.x > stopped.x);
+
+        new GameObject ("OtherCar") { tag = "TrafficVehicle" }.AddComponent<Collider> ();
+        Run ("enter TrafficCar Player", "exit TrafficCar Player", "frames 60", "enter TrafficCar Player", "enter TrafficCar OtherCar", "frames 100");
+        stopped = Find ("TrafficPath").transform.position;
+        Run ("exit TrafficCar Player", "frames 150");
+        Assert.Equal (stopped.x, Find ("TrafficPath").transform.position.x);
     }
 
     [Fact]
@@ -242,7 +248,9 @@ public class GameTests
         Assert.True (PlayerPrefs.GetFloat ("race") == -1 && bike.ReverseState && !bike.IdleState);
         Run ("click Camera Pointrbreak_up", "click Camera PointrLeft_Down");
         Assert.True (PlayerPrefs.GetFloat ("race") == 0 && !bike.ReverseState && bike.IdleState);
-        Assert.True (PlayerPrefs.GetFloat ("steer") == -0.4f && Get<Animation> ("Bone21").IsPlaying ("LTCenter"));
+        Assert.True (PlayerPrefs.GetFloat ("steer") == -0.4f && Get<Animation> ("Bone21").IsPlaying ("CTLeft"));
+        Run ("click Camera PointrLeft_up");
+        Assert.True (PlayerPrefs.GetFloat ("steer") == 0 && Get<Animation> ("Bone21").IsPlaying ("LTCenter"));
         Run ("click Camera PointrRight_Down");
         Assert.True (PlayerPrefs.GetFloat ("steer") == 0.4f && Get<Animation> ("Bone21").IsPlaying ("CTRight"));
         Run ("click Camera camchange");

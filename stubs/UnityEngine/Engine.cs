@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        string playing;
+        public string playing;
 
         public void CrossFade (string animation, float fadeLength) => playing = animation;
         public bool IsPlaying (string name) => playing == name;

@@ -64,9 +64,9 @@ namespace UnityEngine
                 Runtime.invokes.Add ((this, methodName, Time.time + time));
         }
 
-        public void CancelInvoke ()
+        public void CancelInvoke (string methodName = null)
         {
-            Runtime.invokes.RemoveAll (i => ReferenceEquals (i.behaviour, this));
+            Runtime.invokes.RemoveAll (i => ReferenceEquals (i.behaviour, this) && (methodName == null || i.method == methodName));
         }
 
         public static void print (object message)
