@@ -314,7 +314,7 @@ public class PlayerController : MonoBehaviour {
         {
             ui_manager.TaskTimerShow();
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            Invoke("delayyy",3f);
+            Invoke("DelayResetCam",3f);
             target = null;
             Destroy(coll.gameObject,0.2f);
         }
@@ -443,10 +443,10 @@ public class PlayerController : MonoBehaviour {
             Movementchk = true;
             customer.GetComponent<CharacterBehaviour>()._Walking();
             customer.GetComponent<CharacterBehaviour>().Initial_Activity = CharacterBehaviour.InitialActivity.Walking;
-            Invoke("delayyfader", 3f);
+            Invoke("FadeinDelay", 3f);
             Invoke("Delaystopcustomer", 5f);
-            Invoke("delayy", 5f);
-            Invoke("delayyy", 7f);
+            Invoke("DelaySeatCustomer", 5f);
+            Invoke("DelayResetCam", 7f);
         }
     }
 
@@ -565,7 +565,7 @@ public class PlayerController : MonoBehaviour {
     }
 
 
-    void delayy()
+    void DelaySeatCustomer()
     {
         // Hides the walking customer and parents it to the car so it rides along until drop-off.
         customer.gameObject.SetActive(false);
@@ -575,11 +575,11 @@ public class PlayerController : MonoBehaviour {
         customer.transform.parent = CustomerParent.transform;
 
     }
-    void delayyy()
+    void DelayResetCam()
     {
         levelManager.currlevel.Camerafirstpoint.SetActive(false);
     }
-    void delayyfader()
+    void FadeinDelay()
     {
         ScreenFaderSB.SF_Instance.FadeIn();
         Debug.Log("fade in calling");
