@@ -1,4 +1,4 @@
-// The game's jobs, each played through the example's scenes and host commands on the stand-in's frame loop.
+// What the game does, each played through the example's scenes and host commands on the stand-in's frame loop.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
